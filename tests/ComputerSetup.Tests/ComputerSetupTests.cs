@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ComputerSetup.Tests
+{
+    /// <summary>
+    /// Drives the real window as Program starts it, with stubs/run's stand-ins on PATH; what the
+    /// Windows hosts were asked to do is read back from the stand-ins' record.
+    /// </summary>
+    public class ComputerSetupTests : IDisposable
+    {
+        readonly string record = Environment.GetEnvironmentVariable("STUBS_RECORD");
+        readonly ComputerSetup form = new ComputerSetup();
+
+        public ComputerSetupTests()
+        {
+            File.WriteAllText(record, "");
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+        }
+
+        string[] Record()
+        {
+            return File.ReadAllLines(record);
+        }
+
+        T Find<T>(string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        void StartWithOnly(params actionType[] types)
+        {
+            Find<CheckBox>("SelectAllChk").Checked = false;
+            foreach (Action action in form.actions)
+            {
+                action.checkBox.Checked = types.Contains(action.type);
+            }
+            Find<Button>("StartBtn").PerformClick();
+        }
+
+        [Fact]
+        public void Launch_ListsTheSevenStepsCheckedInRows50PxApart()
+        {
+            Assert.Equal(
+                new[] { "Office Install", "Firefox Install", "Chrome Install", "Java Install", "Acrobat Install", "Open N-Central", "Computer Rename" },
+                form.actions.Select(action => action.displayName));
+            Assert.Equal(
+                new[]
+                {
+                    actionType.OfficeInstall, actionType.FirefoxInstall, actionType.ChromeInstall, actionType.JavaInstall,
+                    actionType.AcrobatInstall, actionType.OpenNCentral, actionType.RenameComputer,
+                },
+                form.actions.Select(action => action.type).ToArray());
+            for (int i = 0; i < form.actions.Count; i++)
+            {
+                Action action = form.actions[i];
+                Assert.True(action.checkBox.Checked);
+                Assert.Equal(action.displayName, action.checkBox.Text);
+                Assert.Same(form.ListPnl, action.parent.Parent);
+                Assert.Equal(5 + 50 * i, action.parent.Top);
+            }
+        }
+
+        [Fact]
+        public void ActionsToRun_ClearsAndChecksEveryStep()
+        {
+            CheckBox selectAll = Find<CheckBox>("SelectAllChk");
+            form.actions[2].checkBox.Checked = false;
+
+            selectAll.Checked = false;
+            Assert.All(form.actions, action => Assert.False(action.checkBox.Checked));
+
+            form.actions[2].checkBox.Checked = true;
+            selectAll.Checked = true;
+            Assert.All(form.actions, action => Assert.True(action.checkBox.Checked));
+        }
+
+        [Fact]
+        public void Start_RunsTheCheckedStepsInListOrder()
+        {
+            StartWithOnly(actionType.FirefoxInstall, actionType.ChromeInstall, actionType.JavaInstall, actionType.AcrobatInstall);
+
+            Assert.Equal(
+                new[]
+                {
+                    "winget install Mozilla.Firefox",
+                    "winget install Google.Chrome",
+                    "winget install Oracle.JavaRuntimeEnvironment",
+                    "winget install Adobe.Acrobat.Reader.64-bit",
+                },
+                Record());
+        }
+
+        [Fact]
+        public void Start_SkipsTheUncheckedSteps()
+        {
+            StartWithOnly(actionType.FirefoxInstall, actionType.ChromeInstall);
+
+            Assert.Equal(new[] { "winget install Mozilla.Firefox", "winget install Google.Chrome" }, Record());
+        }
+    }
+}

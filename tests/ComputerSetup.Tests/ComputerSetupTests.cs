@@ -88,17 +88,26 @@ namespace ComputerSetup.Tests
         [Fact]
         public void Start_RunsTheCheckedStepsInListOrder()
         {
-            StartWithOnly(actionType.FirefoxInstall, actionType.ChromeInstall, actionType.JavaInstall, actionType.AcrobatInstall);
+            StartWithOnly(actionType.OfficeInstall, actionType.FirefoxInstall, actionType.ChromeInstall, actionType.JavaInstall, actionType.AcrobatInstall);
 
             Assert.Equal(
                 new[]
                 {
+                    "office install O365ProPlusRetail en-us 64-bit Current",
                     "winget install Mozilla.Firefox",
                     "winget install Google.Chrome",
                     "winget install Oracle.JavaRuntimeEnvironment",
                     "winget install Adobe.Acrobat.Reader.64-bit",
                 },
                 Record());
+        }
+
+        [Fact]
+        public void OfficeInstall_InstallsWhatTheShippedConfigurationAsks()
+        {
+            StartWithOnly(actionType.OfficeInstall);
+
+            Assert.Equal(new[] { "office install O365ProPlusRetail en-us 64-bit Current" }, Record());
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -28,8 +29,16 @@ namespace ComputerSetup.Tests
             form.Close();
         }
 
-        string[] Record()
+        /// <summary>
+        /// The record once it holds the given number of lines, or after ten seconds: the browser
+        /// is started without waiting for it.
+        /// </summary>
+        string[] Record(int lines)
         {
+            for (int wait = 0; wait < 200 && File.ReadAllLines(record).Length < lines; wait++)
+            {
+                Thread.Sleep(50);
+            }
             return File.ReadAllLines(record);
         }
 
@@ -99,7 +108,7 @@ namespace ComputerSetup.Tests
                     "winget install Oracle.JavaRuntimeEnvironment",
                     "winget install Adobe.Acrobat.Reader.64-bit",
                 },
-                Record());
+                Record(5));
         }
 
         [Fact]
@@ -107,7 +116,15 @@ namespace ComputerSetup.Tests
         {
             StartWithOnly(actionType.OfficeInstall);
 
-            Assert.Equal(new[] { "office install O365ProPlusRetail en-us 64-bit Current" }, Record());
+            Assert.Equal(new[] { "office install O365ProPlusRetail en-us 64-bit Current" }, Record(1));
+        }
+
+        [Fact]
+        public void OpenNCentral_OpensTheConsoleInTheBrowser()
+        {
+            StartWithOnly(actionType.OpenNCentral);
+
+            Assert.Equal(new[] { "browser open http://msp.example" }, Record(1));
         }
 
         [Fact]
@@ -115,7 +132,7 @@ namespace ComputerSetup.Tests
         {
             StartWithOnly(actionType.FirefoxInstall, actionType.ChromeInstall);
 
-            Assert.Equal(new[] { "winget install Mozilla.Firefox", "winget install Google.Chrome" }, Record());
+            Assert.Equal(new[] { "winget install Mozilla.Firefox", "winget install Google.Chrome" }, Record(2));
         }
     }
 }

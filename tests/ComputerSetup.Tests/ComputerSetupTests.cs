@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -17,6 +18,7 @@ namespace ComputerSetup.Tests
     {
         readonly string record = Environment.GetEnvironmentVariable("STUBS_RECORD");
         readonly ComputerSetup form = new ComputerSetup();
+        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
 
         public ComputerSetupTests()
         {
@@ -26,6 +28,7 @@ namespace ComputerSetup.Tests
 
         public void Dispose()
         {
+            timer.Dispose();
             form.Close();
         }
 
@@ -55,6 +58,29 @@ namespace ComputerSetup.Tests
                 action.checkBox.Checked = types.Contains(action.type);
             }
             Find<Button>("StartBtn").PerformClick();
+        }
+
+        /// <summary>
+        /// Answers each Rename Computer dialog that comes up with the next text (the last one again
+        /// once they run out) and OK, and notes its prompt with the text it was filled with.
+        /// </summary>
+        List<string> AnswerRenameDialogs(params string[] answers)
+        {
+            List<string> prompts = new List<string>();
+            List<Form> answered = new List<Form>();
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>()
+                    .FirstOrDefault(open => open.Text == "Rename Computer" && open.Visible && !answered.Contains(open));
+                if (dialog == null) return;
+                answered.Add(dialog);
+                TextBox textBox = dialog.Controls.OfType<TextBox>().Single();
+                prompts.Add(dialog.Controls.OfType<Label>().Single().Text + " [" + textBox.Text + "]");
+                textBox.Text = answers[Math.Min(prompts.Count, answers.Length) - 1];
+                ((Button)dialog.AcceptButton).PerformClick();
+            };
+            timer.Start();
+            return prompts;
         }
 
         [Fact]
@@ -95,10 +121,13 @@ namespace ComputerSetup.Tests
         }
 
         [Fact]
-        public void Start_RunsTheCheckedStepsInListOrder()
+        public void Start_RunsEveryCheckedStepInListOrder()
         {
-            StartWithOnly(actionType.OfficeInstall, actionType.FirefoxInstall, actionType.ChromeInstall, actionType.JavaInstall, actionType.AcrobatInstall);
+            AnswerRenameDialogs("SETUP-PC01");
+            Find<Button>("StartBtn").PerformClick();
 
+            string[] lines = Record(7);
+            Assert.Contains("browser open http://msp.example", lines);
             Assert.Equal(
                 new[]
                 {
@@ -107,8 +136,9 @@ namespace ComputerSetup.Tests
                     "winget install Google.Chrome",
                     "winget install Oracle.JavaRuntimeEnvironment",
                     "winget install Adobe.Acrobat.Reader.64-bit",
+                    "SetComputerName SETUP-PC01 (at the next restart)",
                 },
-                Record(5));
+                lines.Where(line => !line.StartsWith("browser ")));
         }
 
         [Fact]
@@ -125,6 +155,22 @@ namespace ComputerSetup.Tests
             StartWithOnly(actionType.OpenNCentral);
 
             Assert.Equal(new[] { "browser open http://msp.example" }, Record(1));
+        }
+
+        [Fact]
+        public void RenameComputer_AsksAgainWhileThePlaceholderStays()
+        {
+            List<string> prompts = AnswerRenameDialogs("...", "SETUP-PC01");
+            StartWithOnly(actionType.RenameComputer);
+
+            Assert.Equal(
+                new[]
+                {
+                    "What would you like to rename this computer to? [...]",
+                    "Please input a valid computer name. [...]",
+                },
+                prompts);
+            Assert.Equal(new[] { "SetComputerName SETUP-PC01 (at the next restart)" }, Record(1));
         }
 
         [Fact]

@@ -62,10 +62,11 @@ namespace ComputerSetup
             p.StandardInput.WriteLine("winGet");
             p.StandardInput.Flush();
             p.StandardInput.Close();
-            // Stdin is closed first so cmd exits. Its output is only read after it exits, which
-            // assumes the output is small enough not to fill the pipe buffer.
-            p.WaitForExit();
+            // Stdin is closed first so cmd exits. Its output is read to the end before waiting, so
+            // cmd never blocks on a full pipe buffer.
             string returnString = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            p.Dispose();
 
 
             return returnString.Contains("install");
@@ -79,19 +80,19 @@ namespace ComputerSetup
                 try
                 {
                     // The target folder must already exist; otherwise the download throws and the
-                    // empty catch ignores it.
+                    // catch shows why.
                     wc.DownloadFile(
                         "https://github.com/microsoft/winget-cli/releases/download/v1.2.10271/Microsoft.DesktopAppInstaller_8wekyb3d8bbwe.msixbundle",
                         "C:/Temp/winGetInstaller.msixbundle"
                         );
-                    // Hands the bundle to its associated installer without waiting, so the next
-                    // line may run while the file is still in use.
-                    Process.Start("C:/Temp/winGetInstaller.msixbundle");
+                    // Hands the bundle to its associated installer and waits for it to close, so
+                    // the file is deleted, and winget checked again, only once it is done.
+                    Process.Start("C:/Temp/winGetInstaller.msixbundle")?.WaitForExit();
                     File.Delete("C:/Temp/winGetInstaller.msixbundle");
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show("winget could not be installed: " + ex.Message);
                 }
 
             }

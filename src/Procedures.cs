@@ -49,11 +49,13 @@ namespace ComputerSetup
         public static void RenameComputer()
         {
             string input = "...";
-            // The dialog is pre-filled with "...", and that placeholder counts as "no answer".
-            // Keep the loop's sentinel the same as this value.
-            ShowInputDialogBox(ref input, $"What would you like to rename this computer to?", "Rename Computer", 300, 100);
+            // The dialog is pre-filled with "...", and that placeholder or an empty box counts as
+            // "no answer"; Cancel leaves the name as it is. Keep the loop's sentinel the same as
+            // this value.
+            DialogResult result = ShowInputDialogBox(ref input, $"What would you like to rename this computer to?", "Rename Computer", 300, 100);
 
-            while (input == "...") ShowInputDialogBox(ref input, $"Please input a valid computer name.", "Rename Computer", 300, 100);
+            while (result == DialogResult.OK && (input == "..." || input == "")) result = ShowInputDialogBox(ref input, $"Please input a valid computer name.", "Rename Computer", 300, 100);
+            if (result != DialogResult.OK) return;
 
             // The boolean result is ignored; the new name normally applies only after a restart.
             SetComputerName(input);
@@ -77,9 +79,11 @@ namespace ComputerSetup
             p.StandardInput.WriteLine(input);
             p.StandardInput.Flush();
             p.StandardInput.Close();
+            string output = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
+            p.Dispose();
 
-            return p.StandardOutput.ReadToEnd();
+            return output;
         }
         /// <summary>
         /// Modal prompt. input is written back whatever button is pressed; the caller compares the
@@ -129,6 +133,7 @@ namespace ComputerSetup
 
             DialogResult result = inputBox.ShowDialog();
             input = textBox.Text;
+            inputBox.Dispose();
             return result;
         }
     }

@@ -62,7 +62,8 @@ namespace ComputerSetup.Tests
 
         /// <summary>
         /// Answers each Rename Computer dialog that comes up with the next text (the last one again
-        /// once they run out) and OK, and notes its prompt with the text it was filled with.
+        /// once they run out) and OK, or with Cancel for a null, and notes its prompt with the text
+        /// it was filled with.
         /// </summary>
         List<string> AnswerRenameDialogs(params string[] answers)
         {
@@ -76,8 +77,9 @@ namespace ComputerSetup.Tests
                 answered.Add(dialog);
                 TextBox textBox = dialog.Controls.OfType<TextBox>().Single();
                 prompts.Add(dialog.Controls.OfType<Label>().Single().Text + " [" + textBox.Text + "]");
-                textBox.Text = answers[Math.Min(prompts.Count, answers.Length) - 1];
-                ((Button)dialog.AcceptButton).PerformClick();
+                string answer = answers[Math.Min(prompts.Count, answers.Length) - 1];
+                textBox.Text = answer ?? textBox.Text;
+                ((Button)(answer == null ? dialog.CancelButton : dialog.AcceptButton)).PerformClick();
             };
             timer.Start();
             return prompts;
@@ -158,9 +160,9 @@ namespace ComputerSetup.Tests
         }
 
         [Fact]
-        public void RenameComputer_AsksAgainWhileThePlaceholderStays()
+        public void RenameComputer_AsksAgainWhileThePlaceholderOrNothingStays()
         {
-            List<string> prompts = AnswerRenameDialogs("...", "SETUP-PC01");
+            List<string> prompts = AnswerRenameDialogs("...", "", "SETUP-PC01");
             StartWithOnly(actionType.RenameComputer);
 
             Assert.Equal(
@@ -168,9 +170,33 @@ namespace ComputerSetup.Tests
                 {
                     "What would you like to rename this computer to? [...]",
                     "Please input a valid computer name. [...]",
+                    "Please input a valid computer name. []",
                 },
                 prompts);
             Assert.Equal(new[] { "SetComputerName SETUP-PC01 (at the next restart)" }, Record(1));
+        }
+
+        [Theory]
+        [InlineData(1, null, "SETUP-PC01")]
+        [InlineData(2, "...", null, "SETUP-PC01")]
+        public void RenameComputer_CancelLeavesTheNameAsItIs(int dialogs, params string[] answers)
+        {
+            List<string> prompts = AnswerRenameDialogs(answers);
+            StartWithOnly(actionType.RenameComputer);
+
+            Assert.Equal(dialogs, prompts.Count);
+            Assert.Empty(File.ReadAllLines(record));
+        }
+
+        [Fact]
+        public void RunCommand_ReturnsAnOutputLongerThanThePipeHolds()
+        {
+            string output = null;
+            Thread install = new Thread(() => output = Procedures.RunCommand("seq 20000")) { IsBackground = true };
+            install.Start();
+
+            Assert.True(install.Join(10000), "the command still waits to write its output");
+            Assert.EndsWith("\n20000\n", output);
         }
 
         [Fact]

@@ -30,9 +30,9 @@ namespace ComputerSetup
         {
             this.ListPnl = new System.Windows.Forms.Panel();
             this.StartBtn = new System.Windows.Forms.Button();
-            this.panel3 = new System.Windows.Forms.Panel();
+            this.SelectAllPnl = new System.Windows.Forms.Panel();
             this.SelectAllChk = new System.Windows.Forms.CheckBox();
-            this.panel3.SuspendLayout();
+            this.SelectAllPnl.SuspendLayout();
             this.SuspendLayout();
             // 
             // ListPnl
@@ -55,15 +55,15 @@ namespace ComputerSetup
             this.StartBtn.UseVisualStyleBackColor = true;
             this.StartBtn.Click += new System.EventHandler(this.StartBtn_Click);
             // 
-            // panel3
+            // SelectAllPnl
             // 
-            this.panel3.BackColor = System.Drawing.SystemColors.ButtonHighlight;
-            this.panel3.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.panel3.Controls.Add(this.SelectAllChk);
-            this.panel3.Location = new System.Drawing.Point(14, 12);
-            this.panel3.Name = "panel3";
-            this.panel3.Size = new System.Drawing.Size(253, 41);
-            this.panel3.TabIndex = 3;
+            this.SelectAllPnl.BackColor = System.Drawing.SystemColors.ButtonHighlight;
+            this.SelectAllPnl.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.SelectAllPnl.Controls.Add(this.SelectAllChk);
+            this.SelectAllPnl.Location = new System.Drawing.Point(14, 12);
+            this.SelectAllPnl.Name = "SelectAllPnl";
+            this.SelectAllPnl.Size = new System.Drawing.Size(253, 41);
+            this.SelectAllPnl.TabIndex = 3;
             // 
             // SelectAllChk
             // 
@@ -84,7 +84,7 @@ namespace ComputerSetup
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(280, 391);
-            this.Controls.Add(this.panel3);
+            this.Controls.Add(this.SelectAllPnl);
             this.Controls.Add(this.StartBtn);
             this.Controls.Add(this.ListPnl);
             this.MaximumSize = new System.Drawing.Size(296, 430);
@@ -92,7 +92,7 @@ namespace ComputerSetup
             this.Name = "ComputerSetup";
             this.Text = "Computer Setup";
             this.Load += new System.EventHandler(this.ComputerSetup_Load);
-            this.panel3.ResumeLayout(false);
+            this.SelectAllPnl.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
@@ -100,7 +100,7 @@ namespace ComputerSetup
         #endregion
 
         private System.Windows.Forms.Button StartBtn;
-        private System.Windows.Forms.Panel panel3;
+        private System.Windows.Forms.Panel SelectAllPnl;
         public System.Windows.Forms.Panel ListPnl;
         private System.Windows.Forms.CheckBox SelectAllChk;
     }

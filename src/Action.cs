@@ -26,10 +26,10 @@ namespace ComputerSetup
         public Panel parent;
         public CheckBox checkBox;
         /// <summary>
-        /// Replaced by the form passed to the constructor; the constructor must set it before
-        /// SetupPanel reads ListPnl and actions.
+        /// The form passed to the constructor; the constructor must set it before SetupPanel
+        /// reads ListPnl and actions.
         /// </summary>
-        ComputerSetup computerSetup = new ComputerSetup();
+        ComputerSetup computerSetup;
         public bool canRunAsync = false;
         public Action(string displayName, actionType type, ComputerSetup form, bool canRunAsync = false)
         {

@@ -52,9 +52,9 @@ namespace ComputerSetup
             // The dialog is pre-filled with "...", and that placeholder or an empty box counts as
             // "no answer"; Cancel leaves the name as it is. Keep the loop's sentinel the same as
             // this value.
-            DialogResult result = ShowInputDialogBox(ref input, $"What would you like to rename this computer to?", "Rename Computer", 300, 100);
+            DialogResult result = ShowInputDialogBox(ref input, "What would you like to rename this computer to?", "Rename Computer", 300, 100);
 
-            while (result == DialogResult.OK && (input == "..." || input == "")) result = ShowInputDialogBox(ref input, $"Please input a valid computer name.", "Rename Computer", 300, 100);
+            while (result == DialogResult.OK && (input == "..." || input == "")) result = ShowInputDialogBox(ref input, "Please input a valid computer name.", "Rename Computer", 300, 100);
             if (result != DialogResult.OK) return;
 
             // The boolean result is ignored; the new name normally applies only after a restart.

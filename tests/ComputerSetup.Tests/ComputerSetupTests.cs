@@ -192,10 +192,10 @@ namespace ComputerSetup.Tests
         public void RunCommand_ReturnsAnOutputLongerThanThePipeHolds()
         {
             string output = null;
-            Thread install = new Thread(() => output = Procedures.RunCommand("seq 20000")) { IsBackground = true };
-            install.Start();
+            Thread command = new Thread(() => output = Procedures.RunCommand("seq 20000")) { IsBackground = true };
+            command.Start();
 
-            Assert.True(install.Join(10000), "the command still waits to write its output");
+            Assert.True(command.Join(10000), "the command still waits to write its output");
             Assert.EndsWith("\n20000\n", output);
         }
 
